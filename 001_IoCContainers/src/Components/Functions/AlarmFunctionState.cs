@@ -1,0 +1,59 @@
+using IoCContainers.Components.Services;
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace IoCContainers.Components.Functions
+{
+    /// <summary>
+    /// Collects typed characters and shows them in a message box on Enter.
+    /// </summary>
+    public class AlarmFunctionState : IFunctionState
+    {
+        private IClearScreen _ClearScreen;
+        private IWriteString _WriteString;
+        private StringBuilder _StringBuilder;
+
+        public AlarmFunctionState(IClearScreen clearScreen, IWriteString writerString)
+        {
+            this._ClearScreen = clearScreen;
+            this._WriteString = writerString;
+            this._StringBuilder = new StringBuilder();
+        }
+
+        public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
+        {
+            // Erases the last character on screen by stepping back, overwriting with a space and
+            // stepping back again; the buffer shrinks only when it holds something.
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            {
+                _WriteString.Write("\b \b");
+                if (this._StringBuilder.Length > 0) this._StringBuilder.Length--;
+            }
+
+            //On Enter
+            if (this._StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
+            {
+                MessageBox.Show(this._StringBuilder.ToString());
+                // A fresh builder is needed so the next message does not start with the previous
+                // text.
+                this._StringBuilder = new StringBuilder();//Attention! otherwise on the next invocation we will have previous value
+
+                _WriteString.Write(Environment.NewLine);
+                this.InformUserOfCurrentState();
+            }
+            else if (char.IsWhiteSpace(consoleKeyInfo.KeyChar) || char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || char.IsPunctuation(consoleKeyInfo.KeyChar))
+            {
+                _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
+                this._StringBuilder.Append(consoleKeyInfo.KeyChar);
+            }
+        }
+
+        public void InformUserOfCurrentState()
+        {
+            _ClearScreen.ClearCurrentLine();
+
+            _WriteString.Write("Alarm ");
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace IoCContainers.Components.Services
+{
+    /// <summary>
+    /// Clears the line the cursor is currently on.
+    /// </summary>
+    public interface IClearScreen
+    {
+        void ClearCurrentLine();
+    }
+}

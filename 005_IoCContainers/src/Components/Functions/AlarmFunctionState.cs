@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using IoCContainers.Components.Services;
+
+namespace IoCContainers.Components.Functions
+{
+    public class AlarmFunctionState : IFunctionState
+    {
+        private IClearScreen _ClearScreen;
+        private IWriteString _WriteString;
+        private StringBuilder _StringBuilder;
+        public AlarmFunctionState(IClearScreen clearScreen, IWriteString writerString)
+        {
+            _ClearScreen = clearScreen;
+            _WriteString = writerString;
+            _StringBuilder = new StringBuilder();
+        }
+        public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
+        {
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            {
+                // The backspace is echoed even when the buffer is already empty, so the prompt
+                // text can be erased on screen.
+                _WriteString.Write("\b \b");
+                if (_StringBuilder.Length > 0) _StringBuilder.Length--;
+            }
+            // Enter on an empty buffer does nothing, so no empty message box is shown.
+            if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
+            {
+                MessageBox.Show(_StringBuilder.ToString());
+                // A fresh buffer starts the next reminder after the box is closed.
+                _StringBuilder = new StringBuilder();
+                _WriteString.Write(Environment.NewLine);
+                InformUserOfCurrentState();
+                return;
+            }
+            // Only whitespace, letters, digits and punctuation are echoed and stored; symbols such
+            // as '+' and control keys are dropped.
+            if (char.IsWhiteSpace(consoleKeyInfo.KeyChar)
+                || char.IsLetterOrDigit(consoleKeyInfo.KeyChar)
+                || char.IsPunctuation(consoleKeyInfo.KeyChar)
+                )
+            {
+                _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
+                _StringBuilder.Append(consoleKeyInfo.KeyChar);
+            }
+        }
+
+        public void InformUserOfCurrentState()
+        {
+            _ClearScreen.ClearCurrentLine();
+            _WriteString.Write("Alarm ");
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using ProgramShortcuts.Components.Services;
+
+namespace ProgramShortcuts.Components.Functions
+{
+    /// <summary>
+    /// Mode that collects typed text and shows it in a message box on Enter.
+    /// </summary>
+    public class AlarmFunctionState : IFunctionState
+    {
+        IClearScreen _ClearScreen;
+        IWriteString _WriteString;
+        StringBuilder _StringBuilder;
+        public AlarmFunctionState(IClearScreen clearScreen, IWriteString writerString)
+        {
+            _ClearScreen = clearScreen;
+            _WriteString = writerString;
+            _StringBuilder = new StringBuilder();
+        }
+
+        public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
+        {
+            // Backspace only erases the character on screen; the buffered text keeps it, so the
+            // message box still shows it.
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            {
+                _WriteString.Write("\b \b");
+            }
+            // Enter on an empty buffer does nothing. After showing the text, the buffer is reset
+            // and the mode prompt is redrawn on a new line.
+            if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
+            {
+                MessageBox.Show(_StringBuilder.ToString());
+                _StringBuilder = new StringBuilder();
+                _WriteString.Write(Environment.NewLine);
+                InformUserOfCurrentState();
+                return;
+            }
+            // Only whitespace, letters, digits and punctuation are echoed and kept; other keys are
+            // dropped.
+            if (Char.IsWhiteSpace(consoleKeyInfo.KeyChar) ||
+                Char.IsLetterOrDigit(consoleKeyInfo.KeyChar) ||
+                Char.IsPunctuation(consoleKeyInfo.KeyChar))
+            {
+                _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
+                _StringBuilder.Append(consoleKeyInfo.KeyChar);
+            }
+        }
+        public void InformUserOfCurrentState()
+        {
+            _ClearScreen.ClearCurrentLine();
+            _WriteString.Write("Alarm ");
+        }
+    }
+}
