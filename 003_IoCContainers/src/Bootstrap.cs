@@ -1,4 +1,5 @@
 using Castle.Core;
+using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using IoCContainers.Components.Functions;
 using IoCContainers.Components.Services;
@@ -13,17 +14,17 @@ namespace IoCContainers
             // through them.
             var container = new WindsorContainer();
 
-            container.AddComponentLifeStyle<IWriteString, ConsoleWriteString>(LifestyleType.Singleton);
-            container.AddComponentLifeStyle<IClearScreen, ConsoleClearScreen>(LifestyleType.Singleton);
+            container.Register(Component.For<IWriteString>().ImplementedBy<ConsoleWriteString>().LifeStyle.Is(LifestyleType.Singleton));
+            container.Register(Component.For<IClearScreen>().ImplementedBy<ConsoleClearScreen>().LifeStyle.Is(LifestyleType.Singleton));
 
             // These have the default Windsor lifestyle, a singleton, so each state keeps its text
             // between resolves.
-            container.AddComponent<IFunctionState, AlarmFunctionState>();
-            container.AddComponent<IFunctionState, NewLineFunctionState>();
-            container.AddComponent<IFunctionState, CalculatorFunctionState>();
+            container.Register(Component.For<IFunctionState>().ImplementedBy<AlarmFunctionState>());
+            container.Register(Component.For<IFunctionState>().ImplementedBy<NewLineFunctionState>());
+            container.Register(Component.For<IFunctionState>().ImplementedBy<CalculatorFunctionState>());
 
             // Registered as a singleton so the selected mode persists across keys.
-            container.AddComponentLifeStyle<IConsoleInputService, ConsoleInputServiceImpl>(LifestyleType.Singleton);
+            container.Register(Component.For<IConsoleInputService>().ImplementedBy<ConsoleInputServiceImpl>().LifeStyle.Is(LifestyleType.Singleton));
 
 
             return container;

@@ -1,6 +1,6 @@
+using Castle.MicroKernel;
 using IoCContainers.Components.Services;
 using System;
-using System.Collections;
 
 namespace IoCContainers
 {
@@ -14,7 +14,7 @@ namespace IoCContainers
             {
                 var key = Console.ReadKey(true);
 
-                var dictionary = new Hashtable();
+                var dictionary = new Arguments();
                 // The resolved states go in under the constructor parameter name so Windsor can
                 // fill the array argument of ConsoleInputServiceImpl.
                 dictionary.Add("functionStates", container.ResolveAll<Components.Functions.IFunctionState>());

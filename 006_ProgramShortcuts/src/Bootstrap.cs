@@ -12,34 +12,34 @@ namespace ProgramShortcuts
             var builder = new ContainerBuilder();
 
             // Console writers are shared singletons; every state gets the same instances.
-            builder.Register<ConsoleClearScreen>()
+            builder.RegisterType<ConsoleClearScreen>()
                 .As<IClearScreen>()
-                .SingletonScoped();
+                .SingleInstance();
 
-            builder.Register<ConsoleWriteString>()
+            builder.RegisterType<ConsoleWriteString>()
                 .As<IWriteString>()
-                .SingletonScoped();
+                .SingleInstance();
 
-            builder.Register<AlarmFunctionState>()
+            builder.RegisterType<AlarmFunctionState>()
                 .As<IFunctionState>()
-                .Named("AlarmFunctionState");
+                .Named<IFunctionState>("AlarmFunctionState");
 
-            builder.Register<NewLineFunctionState>()
+            builder.RegisterType<NewLineFunctionState>()
                 .As<IFunctionState>()
-                .Named("NewLineTransition");
+                .Named<IFunctionState>("NewLineTransition");
 
-            builder.Register<CalculatorFunctionState>()
+            builder.RegisterType<CalculatorFunctionState>()
                 .As<IFunctionState>()
-                .Named("CalculatorTransition");
+                .Named<IFunctionState>("CalculatorTransition");
 
             // The array order fixes the Tab cycle: Alarm first, then NewLine, then Calculator.
             // Each state is resolved by the name it was registered under, so the names here must
             // match the Named calls above.
             builder.Register<IConsoleInputService>(context => new ConsoleInputServiceImpl(new[]{
-                context.Resolve<IFunctionState>("AlarmFunctionState"),
-                context.Resolve<IFunctionState>("NewLineTransition"),
-                context.Resolve<IFunctionState>("CalculatorTransition")
-            }));
+                context.ResolveNamed<IFunctionState>("AlarmFunctionState"),
+                context.ResolveNamed<IFunctionState>("NewLineTransition"),
+                context.ResolveNamed<IFunctionState>("CalculatorTransition")
+            })).SingleInstance();
 
             return builder.Build();
         }

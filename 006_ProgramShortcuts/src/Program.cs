@@ -1,3 +1,4 @@
+using Autofac;
 using System;
 
 namespace ProgramShortcuts

@@ -22,8 +22,9 @@ namespace IoCContainers.Components.Functions
         {
             if (consoleKeyInfo.Key == ConsoleKey.Backspace)
             {
-                // Backspace only erases on screen; the buffered text keeps the deleted character.
+                // Backspace erases on screen and drops the last buffered character, if any.
                 _WriteString.Write("\b \b");
+                if (_StringBuilder.Length > 0) _StringBuilder.Length--;
             }
             else if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
             {

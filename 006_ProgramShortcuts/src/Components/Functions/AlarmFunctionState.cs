@@ -22,11 +22,12 @@ namespace ProgramShortcuts.Components.Functions
 
         public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
         {
-            // Backspace only erases the character on screen; the buffered text keeps it, so the
-            // message box still shows it.
+            // Backspace erases the character on screen and drops it from the buffered text, so
+            // the message box no longer shows it.
             if (consoleKeyInfo.Key == ConsoleKey.Backspace)
             {
                 _WriteString.Write("\b \b");
+                if (_StringBuilder.Length > 0) _StringBuilder.Length--;
             }
             // Enter on an empty buffer does nothing. After showing the text, the buffer is reset
             // and the mode prompt is redrawn on a new line.

@@ -1,0 +1,111 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace ProgramTests
+{
+    /// <summary>
+    /// One program started by mono in an 80x24 tmux terminal, on the X display of the tests.
+    /// </summary>
+    public sealed class Terminal : IDisposable
+    {
+        static readonly TimeSpan Patience = TimeSpan.FromSeconds(20);
+        readonly string _Session = "program" + Guid.NewGuid().ToString("N");
+        // Mono's warnings about the X server go here, so that they do not cover the screen.
+        readonly string _Errors = Path.GetTempFileName();
+
+        /// <summary>Starts the program and waits until it reads keys (the terminal stops echoing them).</summary>
+        public Terminal(string exe)
+        {
+            Run("tmux", "-L", "program-tests", "new-session", "-d", "-s", _Session, "-x", "80", "-y", "24",
+                "-e", "DISPLAY=" + Environment.GetEnvironmentVariable("DISPLAY"), "-e", "XAUTHORITY=" + Environment.GetEnvironmentVariable("XAUTHORITY"),
+                "mono '" + exe + "' 2>'" + _Errors + "'; echo EXIT=$?; sleep 60");
+            var tty = Run("tmux", "-L", "program-tests", "display-message", "-p", "-t", _Session, "#{pane_tty}").Trim();
+            Until(() => Run("stty", "-F", tty, "-a").Contains(" -echo "), () => Assert.Fail("the program reads no keys:\n" + Screen()));
+        }
+
+        /// <summary>Sends tmux key names (Tab, Enter, BSpace, Escape) one after the other.</summary>
+        public void Keys(params string[] keys)
+        {
+            foreach (var key in keys) Run("tmux", "-L", "program-tests", "send-keys", "-t", _Session, key);
+        }
+
+        public void Type(string text) => Run("tmux", "-L", "program-tests", "send-keys", "-t", _Session, "-l", text);
+
+        /// <summary>The screen's lines without trailing blanks, and no blank lines at the end.</summary>
+        public string Screen()
+        {
+            var lines = Run("tmux", "-L", "program-tests", "capture-pane", "-p", "-t", _Session)
+                .Split('\n').Select(line => line.TrimEnd()).ToList();
+            while (lines.Count > 0 && lines[lines.Count - 1] == "") lines.RemoveAt(lines.Count - 1);
+            return string.Join("\n", lines);
+        }
+
+        /// <summary>The cursor's column and row, as "x,y".</summary>
+        public string Cursor() => Run("tmux", "-L", "program-tests", "display-message", "-p", "-t", _Session, "#{cursor_x},#{cursor_y}").Trim();
+
+        public void ExpectCursor(string cursor) => Until(() => Cursor() == cursor, () => Assert.Equal(cursor, Cursor()));
+
+        public void Expect(string screen) => Until(() => Screen() == screen, () => Assert.Equal(screen, Screen() + Errors()));
+
+        public void ExpectPart(string part) => Until(() => Screen().Contains(part), () => Assert.Contains(part, Screen() + Errors()));
+
+        string Errors() => "\n" + File.ReadAllText(_Errors);
+
+        /// <summary>The X window of the open message box's OK button, or null when no box is open.</summary>
+        public static string MessageBoxButton()
+        {
+            var windows = Run("xdotool", "search", "--onlyvisible", "--name", "^OK$").Trim();
+            return windows == "" ? null : windows.Split('\n')[0];
+        }
+
+        /// <summary>Waits for the message box, returns the display's pixels and closes the box with its OK button.</summary>
+        public byte[] CloseMessageBox()
+        {
+            string button = null;
+            Until(() => (button = MessageBoxButton()) != null, () => Assert.Fail("no message box opened:\n" + Screen() + Errors()));
+            Thread.Sleep(1000);
+            var picture = Path.GetTempFileName();
+            Run("xwd", "-silent", "-root", "-out", picture);
+            Run("xdotool", "key", "--window", button, "Return");
+            Until(() => MessageBoxButton() == null, () => Assert.Fail("the message box did not close"));
+            var bytes = File.ReadAllBytes(picture);
+            File.Delete(picture);
+            // The pixels follow the header and the colour table, whose padding differs between pictures.
+            return bytes.Skip(BigEndian(bytes, 0) + 12 * BigEndian(bytes, 76)).ToArray();
+        }
+
+        static int BigEndian(byte[] bytes, int at) => bytes[at] << 24 | bytes[at + 1] << 16 | bytes[at + 2] << 8 | bytes[at + 3];
+
+        static void Until(Func<bool> done, Action fail)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (watch.Elapsed > Patience) fail();
+                Thread.Sleep(100);
+            }
+        }
+
+        static string Run(string file, params string[] arguments)
+        {
+            var start = new ProcessStartInfo(file) { RedirectStandardOutput = true, RedirectStandardError = true };
+            foreach (var argument in arguments) start.ArgumentList.Add(argument);
+            using (var process = Process.Start(start))
+            {
+                var output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        public void Dispose()
+        {
+            Run("tmux", "-L", "program-tests", "kill-session", "-t", _Session);
+            File.Delete(_Errors);
+        }
+    }
+}
