@@ -1,6 +1,7 @@
 using Microsoft.Practices.Unity;
 using Microsoft.Practices.Unity.Configuration;
 using System.Configuration;
+using Unity;
 
 namespace IoCContainers
 {

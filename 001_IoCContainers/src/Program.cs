@@ -1,5 +1,6 @@
 using IoCContainers.Components.Services;
 using System;
+using Unity;
 
 namespace IoCContainers
 {

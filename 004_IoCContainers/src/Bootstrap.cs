@@ -24,8 +24,9 @@ namespace IoCContainers
             Bind<IFunctionState>().To<NewLineFunctionState>().Named("NewLine");
             Bind<IFunctionState>().To<CalculatorFunctionState>().Named("Calculator");
 
-            // Transient binding, so each Get creates a new service with new mode instances.
-            Bind<IConsoleInputService>().To<ConsoleInputServiceImpl>();
+            // Singleton binding, so every Get returns the same service and the selected mode
+            // survives between keys.
+            Bind<IConsoleInputService>().To<ConsoleInputServiceImpl>().InSingletonScope();
         }
     }
 }

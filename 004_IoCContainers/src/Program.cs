@@ -12,9 +12,8 @@ namespace IoCContainers
             while (true)
             {
                 var input = Console.ReadKey(true);
-                // Each key asks the kernel again; because this binding is transient, every key
-                // gets a fresh service whose selection starts at -1, so Tab state does not carry
-                // over between keys.
+                // Each key asks the kernel again; because this binding is a singleton, every key
+                // reaches the same service, so the selected mode carries over between keys.
                 var consoleInputService = kernel.Get<IConsoleInputService>();
                 consoleInputService.Handle(input);
                 if (input.Key == ConsoleKey.Escape)

@@ -11,7 +11,11 @@ namespace ProgramTests
     {
         public static TheoryData<string> Programs => new TheoryData<string>
         {
+            "001_IoCContainers/bin/{0}/net48/IoCContainers.exe",
+            "002_IoCContainers/bin/{0}/net48/IoCContainers.exe",
             "003_IoCContainers/bin/{0}/net48/IoCContainers.exe",
+            "004_IoCContainers/bin/{0}/net48/IoCContainers.exe",
+            "005_IoCContainers/bin/{0}/net48/IoCContainers.exe",
             "006_ProgramShortcuts/bin/{0}/net48/ProgramShortcuts.exe",
         };
 

@@ -13,6 +13,7 @@ namespace ProgramTests
     public sealed class Terminal : IDisposable
     {
         static readonly TimeSpan Patience = TimeSpan.FromSeconds(20);
+        // Each terminal has a tmux server of its own, so that one ending cannot take another's start with it.
         readonly string _Session = "program" + Guid.NewGuid().ToString("N");
         // Mono's warnings about the X server go here, so that they do not cover the screen.
         readonly string _Errors = Path.GetTempFileName();
@@ -20,32 +21,31 @@ namespace ProgramTests
         /// <summary>Starts the program and waits until it reads keys (the terminal stops echoing them).</summary>
         public Terminal(string exe)
         {
-            Run("tmux", "-L", "program-tests", "new-session", "-d", "-s", _Session, "-x", "80", "-y", "24",
-                "-e", "DISPLAY=" + Environment.GetEnvironmentVariable("DISPLAY"), "-e", "XAUTHORITY=" + Environment.GetEnvironmentVariable("XAUTHORITY"),
+            Run("tmux", "-L", _Session, "new-session", "-d", "-s", _Session, "-x", "80", "-y", "24",
                 "mono '" + exe + "' 2>'" + _Errors + "'; echo EXIT=$?; sleep 60");
-            var tty = Run("tmux", "-L", "program-tests", "display-message", "-p", "-t", _Session, "#{pane_tty}").Trim();
+            var tty = Run("tmux", "-L", _Session, "display-message", "-p", "-t", _Session, "#{pane_tty}").Trim();
             Until(() => Run("stty", "-F", tty, "-a").Contains(" -echo "), () => Assert.Fail("the program reads no keys:\n" + Screen()));
         }
 
         /// <summary>Sends tmux key names (Tab, Enter, BSpace, Escape) one after the other.</summary>
         public void Keys(params string[] keys)
         {
-            foreach (var key in keys) Run("tmux", "-L", "program-tests", "send-keys", "-t", _Session, key);
+            foreach (var key in keys) Run("tmux", "-L", _Session, "send-keys", "-t", _Session, key);
         }
 
-        public void Type(string text) => Run("tmux", "-L", "program-tests", "send-keys", "-t", _Session, "-l", text);
+        public void Type(string text) => Run("tmux", "-L", _Session, "send-keys", "-t", _Session, "-l", text);
 
         /// <summary>The screen's lines without trailing blanks, and no blank lines at the end.</summary>
         public string Screen()
         {
-            var lines = Run("tmux", "-L", "program-tests", "capture-pane", "-p", "-t", _Session)
+            var lines = Run("tmux", "-L", _Session, "capture-pane", "-p", "-t", _Session)
                 .Split('\n').Select(line => line.TrimEnd()).ToList();
             while (lines.Count > 0 && lines[lines.Count - 1] == "") lines.RemoveAt(lines.Count - 1);
             return string.Join("\n", lines);
         }
 
         /// <summary>The cursor's column and row, as "x,y".</summary>
-        public string Cursor() => Run("tmux", "-L", "program-tests", "display-message", "-p", "-t", _Session, "#{cursor_x},#{cursor_y}").Trim();
+        public string Cursor() => Run("tmux", "-L", _Session, "display-message", "-p", "-t", _Session, "#{cursor_x},#{cursor_y}").Trim();
 
         public void ExpectCursor(string cursor) => Until(() => Cursor() == cursor, () => Assert.Equal(cursor, Cursor()));
 
@@ -104,7 +104,7 @@ namespace ProgramTests
 
         public void Dispose()
         {
-            Run("tmux", "-L", "program-tests", "kill-session", "-t", _Session);
+            Run("tmux", "-L", _Session, "kill-server");
             File.Delete(_Errors);
         }
     }
