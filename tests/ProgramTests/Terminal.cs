@@ -18,13 +18,17 @@ namespace ProgramTests
         // Mono's warnings about the X server go here, so that they do not cover the screen.
         readonly string _Errors = Path.GetTempFileName();
 
-        /// <summary>Starts the program and waits until it reads keys (the terminal stops echoing them).</summary>
+        /// <summary>
+        /// Starts the program and waits until it reads keys: Mono then switches the terminal's keypad
+        /// on and, in the same breath, asks where the cursor is. A key sent before tmux has answered
+        /// would come ahead of the answer, whose characters Mono would then take for typed keys.
+        /// </summary>
         public Terminal(string exe)
         {
             Run("tmux", "-L", _Session, "new-session", "-d", "-s", _Session, "-x", "80", "-y", "24",
                 "mono '" + exe + "' 2>'" + _Errors + "'; echo EXIT=$?; sleep 60");
-            var tty = Run("tmux", "-L", _Session, "display-message", "-p", "-t", _Session, "#{pane_tty}").Trim();
-            Until(() => Run("stty", "-F", tty, "-a").Contains(" -echo "), () => Assert.Fail("the program reads no keys:\n" + Screen()));
+            Until(() => Run("tmux", "-L", _Session, "display-message", "-p", "-t", _Session, "#{keypad_flag}").Trim() == "1",
+                () => Assert.Fail("the program reads no keys:\n" + Screen() + Errors()));
         }
 
         /// <summary>Sends tmux key names (Tab, Enter, BSpace, Escape) one after the other.</summary>
@@ -35,13 +39,14 @@ namespace ProgramTests
 
         public void Type(string text) => Run("tmux", "-L", _Session, "send-keys", "-t", _Session, "-l", text);
 
-        /// <summary>The screen's lines without trailing blanks, and no blank lines at the end.</summary>
+        /// <summary>
+        /// The screen's lines without trailing blanks. Blank lines are left out: after a message box
+        /// Mono at times draws the next prompt one line lower.
+        /// </summary>
         public string Screen()
         {
-            var lines = Run("tmux", "-L", _Session, "capture-pane", "-p", "-t", _Session)
-                .Split('\n').Select(line => line.TrimEnd()).ToList();
-            while (lines.Count > 0 && lines[lines.Count - 1] == "") lines.RemoveAt(lines.Count - 1);
-            return string.Join("\n", lines);
+            return string.Join("\n", Run("tmux", "-L", _Session, "capture-pane", "-p", "-t", _Session)
+                .Split('\n').Select(line => line.TrimEnd()).Where(line => line != ""));
         }
 
         /// <summary>The cursor's column and row, as "x,y".</summary>
