@@ -58,10 +58,7 @@ namespace Ninject
             var type = parameter.ParameterType;
             if (!type.IsArray) return Get(type);
 
-            var instances = _Bindings.Where(binding => binding.Service == type.GetElementType()).Select(Activate).ToArray();
-            var array = Array.CreateInstance(type.GetElementType(), instances.Length);
-            instances.CopyTo(array, 0);
-            return array;
+            return Construction.ArrayOf(type.GetElementType(), _Bindings.Where(binding => binding.Service == type.GetElementType()).Select(Activate));
         }
     }
 

@@ -94,10 +94,8 @@ namespace Spring.Context.Support
             if (argument.HasAttribute("ref")) return GetObject(argument.GetAttribute("ref"));
 
             var list = Children(argument, "list").Single();
-            var references = Children(list, "ref").ToArray();
-            var array = Array.CreateInstance(Type.GetType(list.GetAttribute("element-type"), true), references.Length);
-            for (int i = 0; i < references.Length; i++) array.SetValue(GetObject(references[i].GetAttribute("object")), i);
-            return array;
+            return Construction.ArrayOf(Type.GetType(list.GetAttribute("element-type"), true),
+                Children(list, "ref").Select(reference => GetObject(reference.GetAttribute("object"))));
         }
 
         private static IEnumerable<XmlElement> Children(XmlElement parent, string name)
