@@ -19,15 +19,15 @@ namespace ProgramTests
             "006_ProgramShortcuts/bin/{0}/net48/ProgramShortcuts.exe",
         };
 
-        /// <summary>Starts a program as built in the same configuration as these tests.</summary>
-        static Terminal Start(string program)
+        /// <summary>Starts a program as built in the same configuration as these tests, in the given culture or the machine's.</summary>
+        static Terminal Start(string program, string culture = null)
         {
             var testOutput = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/'));
             var root = testOutput;
             while (!File.Exists(Path.Combine(root.FullName, "IoCContainers.slnx"))) root = root.Parent;
             var exe = Path.Combine(root.FullName, string.Format(program, testOutput.Parent.Name));
             Assert.True(File.Exists(exe), exe + " is not built");
-            return new Terminal(exe);
+            return new Terminal(exe, culture);
         }
 
         [Theory, MemberData(nameof(Programs))]
@@ -60,14 +60,25 @@ namespace ProgramTests
                 terminal.Keys("Enter");
                 terminal.Expect("Calculator add 1.5 and 2\nequals to 3.5\nCalculator add 0 and 1.2.3\nequals to 0\nCalculator add");
             }
+            // Where the decimal mark is a comma, the typed dot is still read as one; the sum is shown in that culture's form.
+            using (var terminal = Start(program, "de_DE.UTF-8"))
+            {
+                terminal.Keys("Tab", "Tab", "Tab");
+                terminal.Type("1.5 2");
+                terminal.Keys("Enter");
+                terminal.Expect("Calculator add 1.5 and 2\nequals to 3,5\nCalculator add");
+            }
         }
 
         [Theory, MemberData(nameof(Programs))]
-        public void AlarmShowsTheTypedTextLessWhatBackspaceErased(string program)
+        public void AlarmShowsTheTextTypedSinceItWasSelectedLessWhatBackspaceErased(string program)
         {
             using (var terminal = Start(program))
             {
                 terminal.Keys("Tab");
+                terminal.Type("old");
+                terminal.Keys("Tab", "Tab", "Tab");
+                terminal.Expect("Alarm");
                 terminal.Type("Wake up");
                 terminal.Keys("BSpace", "BSpace");
                 terminal.Type("me");

@@ -23,10 +23,10 @@ namespace ProgramTests
         /// on and, in the same breath, asks where the cursor is. A key sent before tmux has answered
         /// would come ahead of the answer, whose characters Mono would then take for typed keys.
         /// </summary>
-        public Terminal(string exe)
+        public Terminal(string exe, string culture)
         {
             Run("tmux", "-L", _Session, "new-session", "-d", "-s", _Session, "-x", "80", "-y", "24",
-                "mono '" + exe + "' 2>'" + _Errors + "'; echo EXIT=$?; sleep 60");
+                (culture == null ? "" : "LC_ALL=" + culture + " ") + "mono '" + exe + "' 2>'" + _Errors + "'; echo EXIT=$?; sleep 60");
             Until(() => Run("tmux", "-L", _Session, "display-message", "-p", "-t", _Session, "#{keypad_flag}").Trim() == "1",
                 () => Assert.Fail("the program reads no keys:\n" + Screen() + Errors()));
         }

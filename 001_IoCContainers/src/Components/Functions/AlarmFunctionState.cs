@@ -24,11 +24,11 @@ namespace IoCContainers.Components.Functions
         public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
         {
             // Erases the last character on screen by stepping back, overwriting with a space and
-            // stepping back again; the buffer shrinks only when it holds something.
-            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            // stepping back again, and drops it from the buffer; with nothing typed it does nothing.
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace && this._StringBuilder.Length > 0)
             {
                 _WriteString.Write("\b \b");
-                if (this._StringBuilder.Length > 0) this._StringBuilder.Length--;
+                this._StringBuilder.Length--;
             }
 
             //On Enter
@@ -42,7 +42,7 @@ namespace IoCContainers.Components.Functions
                 _WriteString.Write(Environment.NewLine);
                 this.InformUserOfCurrentState();
             }
-            else if (char.IsWhiteSpace(consoleKeyInfo.KeyChar) || char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || char.IsPunctuation(consoleKeyInfo.KeyChar))
+            else if (consoleKeyInfo.Key != ConsoleKey.Enter && (char.IsWhiteSpace(consoleKeyInfo.KeyChar) || char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || char.IsPunctuation(consoleKeyInfo.KeyChar)))
             {
                 _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
                 this._StringBuilder.Append(consoleKeyInfo.KeyChar);
@@ -51,6 +51,8 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
+            // The prompt starts empty, so text typed before leaving the mode is dropped.
+            this._StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
 
             _WriteString.Write("Alarm ");

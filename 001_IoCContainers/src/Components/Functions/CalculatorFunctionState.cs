@@ -1,6 +1,7 @@
 using IoCContainers.Components.Services;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace IoCContainers.Components.Functions
 {
@@ -42,9 +43,9 @@ namespace IoCContainers.Components.Functions
                     if (!string.IsNullOrEmpty(this._Digits[i]))
                     {
                         // Unparsable entries such as "1.2.3" leave mustSum at 0 and count as zero.
-                        // Parsing uses the current culture, so "." may not be the decimal
-                        // separator.
-                        double.TryParse(this._Digits[i], out mustSum);
+                        // Parsing uses the invariant culture, so "." is the decimal separator
+                        // whatever the machine's culture.
+                        double.TryParse(this._Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out mustSum);
                     }
 
                     total += mustSum;

@@ -29,8 +29,8 @@ namespace IoCContainers.Components.Functions
                 _WriteString.Write("\b \b");
                 _StringBuilder.Length--;
             }
-            // Enter with no text is ignored; it is not whitespace by char.IsWhiteSpace's rule only
-            // as '\r' is, so it may be echoed.
+            // Enter with no text is ignored: it opens no box, and its '\r' is neither echoed nor
+            // stored.
             if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
             {
                 // MessageBox.Show blocks until the box is closed, so key reading pauses meanwhile.
@@ -39,7 +39,7 @@ namespace IoCContainers.Components.Functions
                 _WriteString.Write(Environment.NewLine);
                 InformUserOfCurrentState();
             }
-            else if (char.IsWhiteSpace(consoleKeyInfo.KeyChar) || char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || char.IsPunctuation(consoleKeyInfo.KeyChar))
+            else if (consoleKeyInfo.Key != ConsoleKey.Enter && (char.IsWhiteSpace(consoleKeyInfo.KeyChar) || char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || char.IsPunctuation(consoleKeyInfo.KeyChar)))
             {
                 _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
                 _StringBuilder.Append(consoleKeyInfo.KeyChar);
@@ -48,6 +48,8 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
+            // The prompt starts empty, so text typed before leaving the mode is dropped.
+            _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");
         }

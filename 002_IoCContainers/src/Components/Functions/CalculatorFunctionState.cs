@@ -1,6 +1,7 @@
 using IoCContainers.Components.Services;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace IoCContainers.Components.Functions
 {
@@ -34,7 +35,7 @@ namespace IoCContainers.Components.Functions
                 {
                     double value = 0.0;
                     // Empty or unparsable entries count as 0, so "1..2" adds nothing.
-                    if (!string.IsNullOrEmpty(_Digits[index])) double.TryParse(_Digits[index], out value);
+                    if (!string.IsNullOrEmpty(_Digits[index])) double.TryParse(_Digits[index], NumberStyles.Float, CultureInfo.InvariantCulture, out value);
                     total += value;
                 }
                 // Prints at most two decimals, e.g. 1.005 + 2 shows as "3".

@@ -20,11 +20,11 @@ namespace IoCContainers.Components.Functions
 
         public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
         {
-            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace && _StringBuilder.Length > 0)
             {
-                // Backspace erases on screen and drops the last buffered character, if any.
+                // Backspace erases on screen and drops the last buffered character.
                 _WriteString.Write("\b \b");
-                if (_StringBuilder.Length > 0) _StringBuilder.Length--;
+                _StringBuilder.Length--;
             }
             else if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
             {
@@ -35,7 +35,7 @@ namespace IoCContainers.Components.Functions
 
                 InformUserOfCurrentState();
             }
-            else if (char.IsWhiteSpace(consoleKeyInfo.KeyChar) || char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || char.IsPunctuation(consoleKeyInfo.KeyChar))
+            else if (consoleKeyInfo.Key != ConsoleKey.Enter && (char.IsWhiteSpace(consoleKeyInfo.KeyChar) || char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || char.IsPunctuation(consoleKeyInfo.KeyChar)))
             {
                 _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
                 _StringBuilder.Append(consoleKeyInfo.KeyChar);
@@ -44,6 +44,8 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
+            // The prompt starts empty, so text typed before leaving the mode is dropped.
+            _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");
         }

@@ -1,6 +1,7 @@
 using IoCContainers.Components.Services;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace IoCContainers.Components.Functions
 {
@@ -36,7 +37,7 @@ namespace IoCContainers.Components.Functions
 
                     if (!string.IsNullOrEmpty(_Digits[i]))
                     {
-                        double.TryParse(_Digits[i], out number);
+                        double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
                     }
 
                     nbr += number;

@@ -18,18 +18,18 @@ namespace IoCContainers.Components.Functions
         }
 
         /// <summary>
-        /// Backspace erases the echoed character and shortens the buffer by one, never below zero.
+        /// Backspace erases the echoed character and shortens the buffer by one; with an empty
+        /// buffer it does nothing.
         /// </summary>
         public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
         {
-            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace && _StringBuilder.Length > 0)
             {
                 _WriteString.Write("\b \b");
-                if (_StringBuilder.Length > 0)
-                    _StringBuilder.Length--;
+                _StringBuilder.Length--;
             }
-            // Enter with an empty buffer falls through to the character check, where Enter's
-            // carriage return counts as whitespace and is echoed and stored.
+            // Enter with an empty buffer does nothing: its carriage return is neither echoed nor
+            // stored.
             if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
             {
                 // Blocks until the pop-up is closed, then starts a fresh buffer and redraws the
@@ -39,7 +39,7 @@ namespace IoCContainers.Components.Functions
                 _WriteString.Write(Environment.NewLine);
                 InformUserOfCurrentState();
             }
-            else if (Char.IsWhiteSpace(consoleKeyInfo.KeyChar) || Char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || Char.IsPunctuation(consoleKeyInfo.KeyChar))
+            else if (consoleKeyInfo.Key != ConsoleKey.Enter && (Char.IsWhiteSpace(consoleKeyInfo.KeyChar) || Char.IsLetterOrDigit(consoleKeyInfo.KeyChar) || Char.IsPunctuation(consoleKeyInfo.KeyChar)))
             {
                 _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
                 _StringBuilder.Append(consoleKeyInfo.KeyChar);
@@ -48,6 +48,8 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
+            // The prompt starts empty, so text typed before leaving the mode is dropped.
+            _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");
         }

@@ -1,6 +1,7 @@
 using IoCContainers.Components.Services;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace IoCContainers.Components.Functions
 {
@@ -33,7 +34,7 @@ namespace IoCContainers.Components.Functions
                     var currentValue = 0.0;
                     if (!String.IsNullOrEmpty(_Digits[i]))
                     {
-                        Double.TryParse(_Digits[i], out currentValue);
+                        Double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out currentValue);
                     }
                     value += currentValue;
                 }

@@ -19,12 +19,12 @@ namespace IoCContainers.Components.Functions
         }
         public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
         {
-            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace && _StringBuilder.Length > 0)
             {
-                // The backspace is echoed even when the buffer is already empty, so the prompt
-                // text can be erased on screen.
+                // The backspace is echoed only when the buffer holds text, so the prompt is never
+                // erased on screen.
                 _WriteString.Write("\b \b");
-                if (_StringBuilder.Length > 0) _StringBuilder.Length--;
+                _StringBuilder.Length--;
             }
             // Enter on an empty buffer does nothing, so no empty message box is shown.
             if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
@@ -37,11 +37,11 @@ namespace IoCContainers.Components.Functions
                 return;
             }
             // Only whitespace, letters, digits and punctuation are echoed and stored; symbols such
-            // as '+' and control keys are dropped.
-            if (char.IsWhiteSpace(consoleKeyInfo.KeyChar)
+            // as '+' and control keys, Enter among them, are dropped.
+            if (consoleKeyInfo.Key != ConsoleKey.Enter && (char.IsWhiteSpace(consoleKeyInfo.KeyChar)
                 || char.IsLetterOrDigit(consoleKeyInfo.KeyChar)
                 || char.IsPunctuation(consoleKeyInfo.KeyChar)
-                )
+                ))
             {
                 _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
                 _StringBuilder.Append(consoleKeyInfo.KeyChar);
@@ -50,6 +50,8 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
+            // The prompt starts empty, so text typed before leaving the mode is dropped.
+            _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");
         }

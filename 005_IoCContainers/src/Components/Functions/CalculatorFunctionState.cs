@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using IoCContainers.Components.Services;
 
 namespace IoCContainers.Components.Functions
@@ -27,7 +28,7 @@ namespace IoCContainers.Components.Functions
                     if (!string.IsNullOrEmpty(_Digits[i]))
                     {
                         // An entry that fails to parse, such as "1.2.3", counts as 0.
-                        double.TryParse(_Digits[i], out tmp);
+                        double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out tmp);
                     }
                     total += tmp;
                 }

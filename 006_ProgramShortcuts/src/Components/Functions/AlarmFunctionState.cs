@@ -23,11 +23,11 @@ namespace ProgramShortcuts.Components.Functions
         public void InteractWithUser(ConsoleKeyInfo consoleKeyInfo)
         {
             // Backspace erases the character on screen and drops it from the buffered text, so
-            // the message box no longer shows it.
-            if (consoleKeyInfo.Key == ConsoleKey.Backspace)
+            // the message box no longer shows it; with no text it does nothing.
+            if (consoleKeyInfo.Key == ConsoleKey.Backspace && _StringBuilder.Length > 0)
             {
                 _WriteString.Write("\b \b");
-                if (_StringBuilder.Length > 0) _StringBuilder.Length--;
+                _StringBuilder.Length--;
             }
             // Enter on an empty buffer does nothing. After showing the text, the buffer is reset
             // and the mode prompt is redrawn on a new line.
@@ -40,10 +40,10 @@ namespace ProgramShortcuts.Components.Functions
                 return;
             }
             // Only whitespace, letters, digits and punctuation are echoed and kept; other keys are
-            // dropped.
-            if (Char.IsWhiteSpace(consoleKeyInfo.KeyChar) ||
+            // dropped, and so is Enter.
+            if (consoleKeyInfo.Key != ConsoleKey.Enter && (Char.IsWhiteSpace(consoleKeyInfo.KeyChar) ||
                 Char.IsLetterOrDigit(consoleKeyInfo.KeyChar) ||
-                Char.IsPunctuation(consoleKeyInfo.KeyChar))
+                Char.IsPunctuation(consoleKeyInfo.KeyChar)))
             {
                 _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
                 _StringBuilder.Append(consoleKeyInfo.KeyChar);
@@ -51,6 +51,8 @@ namespace ProgramShortcuts.Components.Functions
         }
         public void InformUserOfCurrentState()
         {
+            // The prompt starts empty, so text typed before leaving the mode is dropped.
+            _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");
         }

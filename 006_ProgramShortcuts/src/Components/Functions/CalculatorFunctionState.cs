@@ -1,6 +1,7 @@
 using ProgramShortcuts.Components.Services;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace ProgramShortcuts.Components.Functions
 {
@@ -35,7 +36,7 @@ namespace ProgramShortcuts.Components.Functions
                     if(!String.IsNullOrEmpty(_Digits[i])) {
                         // Text that fails to parse, such as "1.2.3", stays 0 and adds nothing.
                         // Example: "1.5 2" gives 3.5.
-                        double.TryParse(_Digits[i], out digit);
+                        double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out digit);
                     }
                     result += digit;
                 }
