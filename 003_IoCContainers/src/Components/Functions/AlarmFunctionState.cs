@@ -44,7 +44,7 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
-            // The prompt starts empty, so text typed before leaving the mode is dropped.
+            // Selecting the mode starts the text afresh, so what was typed before leaving it is dropped.
             _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");
