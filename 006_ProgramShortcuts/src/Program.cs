@@ -7,14 +7,14 @@ namespace ProgramShortcuts
     {
         static void Main(string[] args)
         {
-            using (var parent = Bootstrap.Components())
+            using (var container = Bootstrap.Components())
             {
                 while (true)
                 {
                     var input = Console.ReadKey(true);
                     // Resolved on every key press; the mode and its input only carry over between
                     // keys if the container hands back the same service instance each time.
-                    var consoleInputService = parent.Resolve<Components.Services.IConsoleInputService>();
+                    var consoleInputService = container.Resolve<Components.Services.IConsoleInputService>();
                     consoleInputService.Handle(input);
                     // Escape is passed to Handle first, which ignores it, and then ends the loop.
                     if (input.Key == ConsoleKey.Escape)

@@ -46,15 +46,15 @@ namespace IoCContainers.Components.Functions
             }
             else
             {
-                char charater = consoleKeyInfo.KeyChar;
-                if (char.IsDigit(charater) || '.' == charater)
+                char character = consoleKeyInfo.KeyChar;
+                if (char.IsDigit(character) || '.' == character)
                 {
                     // Appends to the last entry, which exists because the list always starts with
                     // one empty string.
                     _Digits[_Digits.Count - 1] += consoleKeyInfo.KeyChar;
                     _WriteString.Write(consoleKeyInfo.KeyChar.ToString());
                 }
-                if (char.IsWhiteSpace(charater))
+                if (char.IsWhiteSpace(character))
                 {
                     // A number left empty is shown as "0", matching how it is summed.
                     if (string.IsNullOrEmpty(_Digits[_Digits.Count - 1])) _WriteString.Write("0");

@@ -30,7 +30,7 @@ namespace IoCContainers.Components.Functions
                 _WriteString.Write(Environment.NewLine);
                 _WriteString.Write("equals to ");
 
-                double nbr = 0;
+                double total = 0;
                 for (int i = 0; i < _Digits.Count; i++)
                 {
                     double number = 0;
@@ -40,11 +40,11 @@ namespace IoCContainers.Components.Functions
                         double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
                     }
 
-                    nbr += number;
+                    total += number;
                 }
 
                 // Shows at most two decimals, so 3.456 prints as 3.46 and 4.0 as 4.
-                _WriteString.Write(string.Format("{0:0.##}", nbr));
+                _WriteString.Write(string.Format("{0:0.##}", total));
 
                 _WriteString.Write(Environment.NewLine);
 

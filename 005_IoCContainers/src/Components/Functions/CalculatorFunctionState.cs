@@ -24,13 +24,13 @@ namespace IoCContainers.Components.Functions
                 double total = default(double);
                 for (int i = 0; i < _Digits.Count; i++)
                 {
-                    double tmp = 0;
+                    double number = 0;
                     if (!string.IsNullOrEmpty(_Digits[i]))
                     {
                         // An entry that fails to parse, such as "1.2.3", counts as 0.
-                        double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out tmp);
+                        double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
                     }
-                    total += tmp;
+                    total += number;
                 }
                 // Rounds to at most two decimals, e.g. 1.005 + 2 shows as "3" or "3.01" depending
                 // on the double value.

@@ -32,13 +32,13 @@ namespace ProgramShortcuts.Components.Functions
                 double result = 0;
                 for(int i = 0; i < _Digits.Count; i++)
                 {
-                    double digit = 0;
+                    double number = 0;
                     if(!String.IsNullOrEmpty(_Digits[i])) {
                         // Text that fails to parse, such as "1.2.3", stays 0 and adds nothing.
                         // Example: "1.5 2" gives 3.5.
-                        double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out digit);
+                        double.TryParse(_Digits[i], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
                     }
-                    result += digit;
+                    result += number;
                 }
                 // Shows at most two decimals, for example 3.14159 prints as 3.14.
                 _WriteString.Write(String.Format("{0:0.##}",result));
