@@ -18,7 +18,7 @@ namespace IoCContainers.Components.Services
 
         public void Handle(ConsoleKeyInfo consoleKey)
         {
-            if ((_Functions == null || _Functions.Length == 0))
+            if (_Functions == null || _Functions.Length == 0)
             {
                 return;
             }

@@ -21,7 +21,7 @@ namespace IoCContainers.Components.Functions
             {
                 _WriteString.Write(Environment.NewLine);
                 _WriteString.Write("equals to ");
-                double total = default(double);
+                double total = 0;
                 for (int i = 0; i < _Digits.Count; i++)
                 {
                     double number = 0;

@@ -28,7 +28,7 @@ namespace ProgramShortcuts.Components.Services
             {
                 // Wraps back to the first mode after the last one; with three modes the index goes
                 // 0, 1, 2, 0.
-                if (!(_SelectedFunction + 1 < _Functions.Length)) _SelectedFunction = -1;
+                if (_SelectedFunction + 1 >= _Functions.Length) _SelectedFunction = -1;
                 _SelectedFunction++;
                 _Functions[_SelectedFunction].InformUserOfCurrentState();
                 return;
