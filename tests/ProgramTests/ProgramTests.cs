@@ -5,7 +5,7 @@ using Xunit;
 namespace ProgramTests
 {
     /// <summary>
-    /// The jobs that every program offers, each test written once with the program as its data.
+    /// What every program offers, each test written once with the program as its data.
     /// </summary>
     public class ProgramTests
     {
