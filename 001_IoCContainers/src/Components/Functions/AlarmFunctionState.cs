@@ -35,9 +35,6 @@ namespace IoCContainers.Components.Functions
             if (this._StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
             {
                 MessageBox.Show(this._StringBuilder.ToString());
-                // A fresh builder is needed so the next message does not start with the previous
-                // text.
-                this._StringBuilder = new StringBuilder();//Attention! otherwise on the next invocation we will have previous value
 
                 _WriteString.Write(Environment.NewLine);
                 this.InformUserOfCurrentState();
@@ -51,7 +48,7 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
-            // Selecting the mode starts the text afresh, so what was typed before leaving it is dropped.
+            // The text starts afresh after each message and whenever the mode is selected again.
             this._StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
 

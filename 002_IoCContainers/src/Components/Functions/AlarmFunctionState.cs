@@ -35,7 +35,6 @@ namespace IoCContainers.Components.Functions
             {
                 // MessageBox.Show blocks until the box is closed, so key reading pauses meanwhile.
                 MessageBox.Show(_StringBuilder.ToString());
-                _StringBuilder = new StringBuilder();
                 _WriteString.Write(Environment.NewLine);
                 InformUserOfCurrentState();
             }
@@ -48,7 +47,7 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
-            // Selecting the mode starts the text afresh, so what was typed before leaving it is dropped.
+            // The text starts afresh after each message and whenever the mode is selected again.
             _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");

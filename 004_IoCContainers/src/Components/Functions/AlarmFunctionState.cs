@@ -35,7 +35,6 @@ namespace IoCContainers.Components.Functions
                 // Blocks until the pop-up is closed, then starts a fresh buffer and redraws the
                 // prompt on a new line.
                 MessageBox.Show(_StringBuilder.ToString());
-                _StringBuilder = new StringBuilder();
                 _WriteString.Write(Environment.NewLine);
                 InformUserOfCurrentState();
             }
@@ -48,7 +47,7 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
-            // Selecting the mode starts the text afresh, so what was typed before leaving it is dropped.
+            // The text starts afresh after each message and whenever the mode is selected again.
             _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");

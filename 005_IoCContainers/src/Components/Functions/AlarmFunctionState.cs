@@ -30,8 +30,6 @@ namespace IoCContainers.Components.Functions
             if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
             {
                 MessageBox.Show(_StringBuilder.ToString());
-                // A fresh buffer starts the next reminder after the box is closed.
-                _StringBuilder = new StringBuilder();
                 _WriteString.Write(Environment.NewLine);
                 InformUserOfCurrentState();
                 return;
@@ -50,7 +48,7 @@ namespace IoCContainers.Components.Functions
 
         public void InformUserOfCurrentState()
         {
-            // Selecting the mode starts the text afresh, so what was typed before leaving it is dropped.
+            // The text starts afresh after each message and whenever the mode is selected again.
             _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");

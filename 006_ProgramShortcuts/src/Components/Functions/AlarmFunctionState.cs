@@ -34,7 +34,6 @@ namespace ProgramShortcuts.Components.Functions
             if (_StringBuilder.Length > 0 && consoleKeyInfo.Key == ConsoleKey.Enter)
             {
                 MessageBox.Show(_StringBuilder.ToString());
-                _StringBuilder = new StringBuilder();
                 _WriteString.Write(Environment.NewLine);
                 InformUserOfCurrentState();
                 return;
@@ -51,7 +50,7 @@ namespace ProgramShortcuts.Components.Functions
         }
         public void InformUserOfCurrentState()
         {
-            // Selecting the mode starts the text afresh, so what was typed before leaving it is dropped.
+            // The text starts afresh after each message and whenever the mode is selected again.
             _StringBuilder = new StringBuilder();
             _ClearScreen.ClearCurrentLine();
             _WriteString.Write("Alarm ");
